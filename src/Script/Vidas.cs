@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class Vidas : MonoBehaviour
+{
+    
+    void Start()
+    {
+        
+    }
+    void Update()
+    {
+        
+    }
+
+}
