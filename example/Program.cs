@@ -11,11 +11,7 @@ public static class Program
     public static void Main()
     {
         string loaded = null;
-        PlayerLoop.BuildScene = scene =>
-        {
-            Scenes.Build(scene);
-            loaded = scene;
-        };
+        PlayerLoop.BuildScene = scene => Scenes.Build(loaded = scene);
         SceneManager.LoadScene("Menu");
 
         var looks = new Dictionary<GameObject, string>();
@@ -40,14 +36,12 @@ public static class Program
                 string look = Look(g);
                 if (!looks.TryGetValue(g, out string before) || before != look)
                 {
-                    Console.WriteLine($"{n} {g.name} {look}");
+                    Console.WriteLine($"{n} {g.name} {looks[g] = look}");
                 }
-                looks[g] = look;
             }
             if (Time.timeScale != timeScale)
             {
-                timeScale = Time.timeScale;
-                Console.WriteLine(FormattableString.Invariant($"{n} time scale {timeScale}"));
+                Console.WriteLine(FormattableString.Invariant($"{n} time scale {timeScale = Time.timeScale}"));
             }
             if (PlayerLoop.QuitCalled)
             {
@@ -64,22 +58,10 @@ public static class Program
         {
             return "hidden";
         }
-        string look = g.transform.position.ToString();
         TMP_Text text = g.GetComponent<TMP_Text>();
         SpriteRenderer sprite = g.GetComponent<SpriteRenderer>();
-        AudioSource audio = g.GetComponent<AudioSource>();
-        if (text != null)
-        {
-            look += $" \"{text.text}\"";
-        }
-        if (sprite != null)
-        {
-            look += " " + sprite.color + (sprite.flipX ? " flipped" : "");
-        }
-        if (audio != null && audio.isPlaying)
-        {
-            look += " sound";
-        }
-        return look;
+        return g.transform.position + (text != null ? $" \"{text.text}\"" : "")
+            + (sprite != null ? " " + sprite.color + (sprite.flipX ? " flipped" : "") : "")
+            + (g.GetComponent<AudioSource>()?.isPlaying == true ? " sound" : "");
     }
 }

@@ -13,26 +13,26 @@ public static class Scenes
         switch (scene)
         {
             case "Menu":
-                GameObject jugar = Make("Jugar", 0, 1);
+                GameObject jugar = Make("Jugar");
+                GameObject salir = Make("Salir");
                 jugar.AddComponent<SpriteRenderer>();
-                GameObject salir = Make("Salir", 0, -1);
                 salir.AddComponent<SpriteRenderer>();
-                GameObject menu = Make("Menu", 0, 0);
-                Set(menu.AddComponent<Menu>(), "menuItems", new List<GameObject> { jugar, salir });
-                Set(menu.GetComponent<Menu>(), "audioSource", menu.AddComponent<AudioSource>());
+                Menu menu = Make("Menu").AddComponent<Menu>();
+                Set(menu, "menuItems", new List<GameObject> { jugar, salir });
+                Set(menu, "audioSource", menu.gameObject.AddComponent<AudioSource>());
                 break;
             case "Screen1":
-                Make(scene, 0, 0).AddComponent<Escena1>();
+                Make(scene).AddComponent<Escena1>();
                 break;
             case "Screen2":
-                Make(scene, 0, 0).AddComponent<Escena2>();
+                Make(scene).AddComponent<Escena2>();
                 break;
             case "Scores":
-                Make(scene, 0, 0).AddComponent<EscenaScores>();
+                Make(scene).AddComponent<EscenaScores>();
                 break;
             case "Win":
             case "Perder":
-                GameObject final = Make(scene, 0, 0);
+                GameObject final = Make(scene);
                 final.AddComponent<TiempoMuerte>().tiempoText = final.AddComponent<TextMeshProUGUI>();
                 final.AddComponent<Escena3>();
                 break;
@@ -44,7 +44,7 @@ public static class Scenes
 
     static void BuildLevel()
     {
-        GameObject player = Make("Player", 0, 0);
+        GameObject player = Make("Player");
         player.tag = "Player1";
         player.AddComponent<Rigidbody2D>();
         player.AddComponent<Animator>();
@@ -52,10 +52,10 @@ public static class Scenes
         player.AddComponent<CircleCollider2D>();
         Set(player.AddComponent<TopDownCharacterController>(), "audioSource", player.AddComponent<AudioSource>());
         Kill kill = player.AddComponent<Kill>();
-        kill.hearts = new[] { Make("Heart1", -8, 4), Make("Heart2", -7, 4), Make("Heart3", -6, 4) };
+        kill.hearts = new[] { Make("Heart1"), Make("Heart2"), Make("Heart3") };
         Set(kill, "menuItem", player);
 
-        GameObject mainCamera = Make("Main Camera", 0, 0);
+        GameObject mainCamera = Make("Main Camera");
         mainCamera.transform.position = new Vector3(0, 0, -10);
         mainCamera.AddComponent<CameraFollow>().target = player.transform;
 
@@ -68,39 +68,39 @@ public static class Scenes
 
         GameObject npc = Make("NPC", -3, 0);
         npc.AddComponent<CircleCollider2D>().radius = 1;
-        GameObject panel = Make("DialoguePanel", 0, -3);
+        GameObject panel = Hidden("DialoguePanel");
         Dialogue dialogue = npc.AddComponent<Dialogue>();
-        Set(dialogue, "dialogueMark", Hidden(Make("NPCMark", -3, 1)));
-        Set(dialogue, "dialoguePanel", Hidden(panel));
+        Set(dialogue, "dialogueMark", Hidden("NPCMark"));
+        Set(dialogue, "dialoguePanel", panel);
         Set(dialogue, "dialogueText", panel.AddComponent<TextMeshProUGUI>());
         Set(dialogue, "dialogueLines", new[] { "Hola, tengo hambre.", "Trae seis comidas." });
 
-        TextMeshProUGUI comida = Make("Comida", 8, 4).AddComponent<TextMeshProUGUI>();
+        TextMeshProUGUI comida = Make("Comida").AddComponent<TextMeshProUGUI>();
         comida.text = "0";
         for (int i = 1; i <= 6; i++)
         {
-            GameObject food = Make("Food" + i, 1 + 2 * i, 0);
-            food.AddComponent<CircleCollider2D>();
-            Food script = food.AddComponent<Food>();
-            Set(script, "dialogueMark", Hidden(Make("Food" + i + "Mark", 1 + 2 * i, 1)));
-            Set(script, "food", food);
-            Set(script, "textMesh", comida);
+            Food food = Make("Food" + i, 1 + 2 * i, 0).AddComponent<Food>();
+            food.gameObject.AddComponent<CircleCollider2D>();
+            Set(food, "dialogueMark", Hidden("Food" + i + "Mark"));
+            Set(food, "food", food.gameObject);
+            Set(food, "textMesh", comida);
         }
 
-        Make("Pausa", 0, 0).AddComponent<Pausa>().botonPausa = Make("PauseButton", 0, 0);
-        GameObject timer = Make("Timer", 0, 4);
+        Make("Pausa").AddComponent<Pausa>().botonPausa = Make("PauseButton");
+        GameObject timer = Make("Timer");
         timer.AddComponent<Timer>().timerText = timer.AddComponent<TextMeshProUGUI>();
     }
 
-    static GameObject Make(string name, float x, float y)
+    static GameObject Make(string name, float x = 0, float y = 0)
     {
         GameObject g = new GameObject(name);
         g.transform.position = new Vector3(x, y, 0);
         return g;
     }
 
-    static GameObject Hidden(GameObject g)
+    static GameObject Hidden(string name)
     {
+        GameObject g = Make(name);
         g.SetActive(false);
         return g;
     }

@@ -1,15 +1,10 @@
 // Stand-in for Unity, not Unity: the parts of its SceneManagement, AI and TextMeshPro modules that src/ calls.
-using UnityEngine;
-
 namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
     {
         // La escena se carga al empezar el cuadro siguiente
-        public static void LoadScene(string sceneName)
-        {
-            PlayerLoop.pendingScene = sceneName;
-        }
+        public static void LoadScene(string sceneName) => PlayerLoop.pendingScene = sceneName;
     }
 }
 
@@ -18,8 +13,7 @@ namespace UnityEngine.AI
     public class NavMeshAgent : Behaviour
     {
         public float speed = 3.5f;
-        public bool updateRotation = true;
-        public bool updateUpAxis = true;
+        public bool updateRotation = true, updateUpAxis = true;
         public Vector3 velocity;
 
         bool hasDestination;
@@ -28,28 +22,26 @@ namespace UnityEngine.AI
         public bool SetDestination(Vector3 target)
         {
             destination = target;
-            hasDestination = true;
-            return true;
+            return hasDestination = true;
         }
 
         // Camina en línea recta hacia el destino
         internal void Move()
         {
-            if (!hasDestination)
+            if (hasDestination)
             {
-                return;
+                Vector3 way = destination - transform.position;
+                float step = speed * Time.deltaTime;
+                velocity = way.normalized * speed;
+                transform.position = way.sqrMagnitude > step * step ? transform.position + way.normalized * step : destination;
             }
-            Vector3 way = destination - transform.position;
-            float step = speed * Time.deltaTime;
-            velocity = way.normalized * speed;
-            transform.position = way.magnitude > step ? transform.position + way.normalized * step : destination;
         }
     }
 }
 
 namespace TMPro
 {
-    public class TMP_Text : Behaviour
+    public class TMP_Text : UnityEngine.Behaviour
     {
         public string text = "";
     }

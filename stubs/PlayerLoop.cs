@@ -25,7 +25,6 @@ namespace UnityEngine
         static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
         static HashSet<(CircleCollider2D, CircleCollider2D)> touching = new HashSet<(CircleCollider2D, CircleCollider2D)>();
         static int frameCount, fixedSteps;
-        static float fixedAccumulator;
 
         // Un cuadro, con los nombres pulsados en él (KeyCode o botones como Fire1)
         public static void Frame(params string[] held)
@@ -43,12 +42,11 @@ namespace UnityEngine
                 Objects.Clear();
                 routines.Clear();
                 destroys.Clear();
-                started.Clear();
                 touching.Clear();
                 BuildScene(scene);
             }
 
-            foreach (MonoBehaviour script in Active().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
+            foreach (MonoBehaviour script in Active().SelectMany(g => g.components.OfType<MonoBehaviour>()))
             {
                 if (started.Add(script))
                 {
@@ -58,14 +56,9 @@ namespace UnityEngine
 
             if (Time.timeScale > 0)
             {
-                fixedAccumulator += Time.deltaTime;
-                while (fixedAccumulator >= Time.fixedDeltaTime - 1e-5f)
-                {
-                    fixedAccumulator -= Time.fixedDeltaTime;
-                    Time.fixedTime = ++fixedSteps * Time.fixedDeltaTime;
-                    SendToAll("FixedUpdate");
-                    Triggers();
-                }
+                Time.fixedTime = ++fixedSteps * Time.fixedDeltaTime;
+                SendToAll("FixedUpdate");
+                Triggers();
             }
 
             SendToAll("Update");
@@ -96,21 +89,17 @@ namespace UnityEngine
         {
             if (body.MoveNext())
             {
-                bool real = body.Current is WaitForSecondsRealtime;
                 double due = body.Current switch
                 {
                     WaitForSeconds wait => Time.time + wait.seconds,
                     WaitForSecondsRealtime wait => Time.realtime + wait.seconds,
                     _ => 0
                 };
-                routines.Add(new Routine(owner, body, frameCount, due, real));
+                routines.Add(new Routine(owner, body, frameCount, due, body.Current is WaitForSecondsRealtime));
             }
         }
 
-        static IEnumerable<GameObject> Active()
-        {
-            return Objects.Where(g => g.activeSelf).ToList();
-        }
+        static List<GameObject> Active() => Objects.Where(g => g.activeSelf).ToList();
 
         static void Triggers()
         {
@@ -120,19 +109,20 @@ namespace UnityEngine
             {
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
+                    Vector3 apart = colliders[i].transform.position - colliders[j].transform.position;
                     float reach = colliders[i].radius + colliders[j].radius;
-                    if (((Vector2)colliders[i].transform.position - (Vector2)colliders[j].transform.position).sqrMagnitude < reach * reach)
+                    if (apart.x * apart.x + apart.y * apart.y < reach * reach)
                     {
                         now.Add((colliders[i], colliders[j]));
                     }
                 }
             }
-            foreach (var (a, b) in now.Except(touching).ToList())
+            foreach (var (a, b) in now.Except(touching))
             {
                 Send(a.gameObject, "OnTriggerEnter2D", b);
                 Send(b.gameObject, "OnTriggerEnter2D", a);
             }
-            foreach (var (a, b) in touching.Except(now).ToList())
+            foreach (var (a, b) in touching.Except(now))
             {
                 Send(a.gameObject, "OnTriggerExit2D", b);
                 Send(b.gameObject, "OnTriggerExit2D", a);
@@ -151,13 +141,9 @@ namespace UnityEngine
         // Los mensajes llegan solo a los objetos activos de la escena
         static void Send(GameObject g, string message, params object[] args)
         {
-            if (!g.activeSelf || !Objects.Contains(g))
+            if (g.activeSelf && Objects.Contains(g))
             {
-                return;
-            }
-            foreach (MonoBehaviour script in g.components.OfType<MonoBehaviour>().ToList())
-            {
-                if (started.Contains(script))
+                foreach (MonoBehaviour script in g.components.OfType<MonoBehaviour>().ToList())
                 {
                     Call(script, message, args);
                 }

@@ -10,16 +10,10 @@ namespace UnityEngine
     {
         public string name;
 
-        public static void Destroy(Object obj)
-        {
-            Destroy(obj, 0f);
-        }
+        public static void Destroy(Object obj) => Destroy(obj, 0f);
 
         // Se destruye al final del cuadro en que se cumplen t segundos de tiempo de juego
-        public static void Destroy(Object obj, float t)
-        {
-            PlayerLoop.destroys.Add((obj, Time.time + t));
-        }
+        public static void Destroy(Object obj, float t) => PlayerLoop.destroys.Add((obj, Time.time + t));
     }
 
     public class GameObject : Object
@@ -38,15 +32,9 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public Transform transform => GetComponent<Transform>();
 
-        public void SetActive(bool value)
-        {
-            activeSelf = value;
-        }
-
-        public bool CompareTag(string tag)
-        {
-            return this.tag == tag;
-        }
+        public void SetActive(bool value) => activeSelf = value;
+        public bool CompareTag(string tag) => this.tag == tag;
+        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
         public T AddComponent<T>() where T : Component, new()
         {
@@ -55,16 +43,8 @@ namespace UnityEngine
             return component;
         }
 
-        public T GetComponent<T>()
-        {
-            return components.OfType<T>().FirstOrDefault();
-        }
-
-        // Solo encuentra objetos activos, como en Unity
-        public static GameObject Find(string name)
-        {
-            return PlayerLoop.Objects.Find(g => g.name == name && g.activeSelf);
-        }
+        // Solo encuentra objetos activos
+        public static GameObject Find(string name) => PlayerLoop.Objects.Find(g => g.name == name && g.activeSelf);
     }
 
     public class Component : Object
@@ -72,15 +52,8 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
 
-        public T GetComponent<T>()
-        {
-            return gameObject.GetComponent<T>();
-        }
-
-        public bool CompareTag(string tag)
-        {
-            return gameObject.CompareTag(tag);
-        }
+        public T GetComponent<T>() => gameObject.GetComponent<T>();
+        public bool CompareTag(string tag) => gameObject.CompareTag(tag);
     }
 
     public class Behaviour : Component
@@ -89,15 +62,8 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        public void StartCoroutine(IEnumerator routine)
-        {
-            PlayerLoop.Step(this, routine);
-        }
-
-        public void StopAllCoroutines()
-        {
-            PlayerLoop.routines.RemoveAll(r => r.Owner == this);
-        }
+        public void StartCoroutine(IEnumerator routine) => PlayerLoop.Step(this, routine);
+        public void StopAllCoroutines() => PlayerLoop.routines.RemoveAll(r => r.Owner == this);
     }
 
     public class Transform : Component
@@ -111,26 +77,19 @@ namespace UnityEngine
         public Vector2 normalized => sqrMagnitude > 0 ? this * (1 / MathF.Sqrt(sqrMagnitude)) : this;
 
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
-        public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
         public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-        public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
     }
 
     public record struct Vector3(float x, float y, float z)
     {
         public float sqrMagnitude => x * x + y * y + z * z;
-        public float magnitude => MathF.Sqrt(sqrMagnitude);
-        public Vector3 normalized => sqrMagnitude > 0 ? this * (1 / magnitude) : this;
+        public Vector3 normalized => sqrMagnitude > 0 ? this * (1 / MathF.Sqrt(sqrMagnitude)) : this;
 
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
-
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
-        {
-            return a + (b - a) * Math.Clamp(t, 0f, 1f);
-        }
+        public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Math.Clamp(t, 0f, 1f);
 
         public override string ToString() => FormattableString.Invariant($"({x:F2}, {y:F2}, {z:F2})");
     }
@@ -153,26 +112,14 @@ namespace UnityEngine
     {
         internal static HashSet<string> held = new HashSet<string>(), previous = new HashSet<string>();
 
-        public static bool GetKeyDown(KeyCode key)
-        {
-            return GetButtonDown(key.ToString());
-        }
+        public static bool GetKeyDown(KeyCode key) => GetButtonDown(key.ToString());
 
         // Verdadero en el cuadro en que el nombre pasa a estar pulsado
-        public static bool GetButtonDown(string buttonName)
-        {
-            return held.Contains(buttonName) && !previous.Contains(buttonName);
-        }
+        public static bool GetButtonDown(string buttonName) => held.Contains(buttonName) && !previous.Contains(buttonName);
 
-        public static float GetAxisRaw(string axisName)
-        {
-            return axisName == "Horizontal" ? Held("RightArrow") - Held("LeftArrow") : Held("UpArrow") - Held("DownArrow");
-        }
+        public static float GetAxisRaw(string axisName) => axisName == "Horizontal" ? Held("RightArrow") - Held("LeftArrow") : Held("UpArrow") - Held("DownArrow");
 
-        static float Held(string name)
-        {
-            return held.Contains(name) ? 1 : 0;
-        }
+        static float Held(string name) => held.Contains(name) ? 1 : 0;
     }
 
     public static class Time
@@ -186,6 +133,7 @@ namespace UnityEngine
         internal static double time, realtime;
     }
 
+    // Se guardan solo en memoria
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, float> values = new Dictionary<string, float>();
@@ -193,8 +141,6 @@ namespace UnityEngine
         public static bool HasKey(string key) => values.ContainsKey(key);
         public static float GetFloat(string key) => values.GetValueOrDefault(key);
         public static void SetFloat(string key, float value) => values[key] = value;
-
-        // Se guardan solo en memoria
         public static void Save()
         {
         }
@@ -202,25 +148,15 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static void Quit()
-        {
-            PlayerLoop.QuitCalled = true;
-        }
+        public static void Quit() => PlayerLoop.QuitCalled = true;
     }
 
     public class AudioSource : Behaviour
     {
         public bool isPlaying { get; private set; }
 
-        public void Play()
-        {
-            isPlaying = true;
-        }
-
-        public void Stop()
-        {
-            isPlaying = false;
-        }
+        public void Play() => isPlaying = true;
+        public void Stop() => isPlaying = false;
     }
 
     public class SpriteRenderer : Component
@@ -239,16 +175,9 @@ namespace UnityEngine
 
     public class Rigidbody2D : Component
     {
-        public Vector2 position
-        {
-            get => transform.position;
-            set => transform.position = new Vector3(value.x, value.y, transform.position.z);
-        }
+        public Vector2 position => transform.position;
 
-        public void MovePosition(Vector2 position)
-        {
-            this.position = position;
-        }
+        public void MovePosition(Vector2 position) => transform.position = new Vector3(position.x, position.y, transform.position.z);
     }
 
     public class Collider2D : Behaviour
@@ -260,34 +189,21 @@ namespace UnityEngine
         public float radius = 0.5f;
     }
 
-    public class WaitForSeconds
+    public class WaitForSeconds(float seconds)
     {
-        internal readonly float seconds;
-
-        public WaitForSeconds(float seconds)
-        {
-            this.seconds = seconds;
-        }
+        internal readonly float seconds = seconds;
     }
 
-    public class WaitForSecondsRealtime
+    public class WaitForSecondsRealtime(float time)
     {
-        internal readonly float seconds;
-
-        public WaitForSecondsRealtime(float time)
-        {
-            seconds = time;
-        }
+        internal readonly float seconds = time;
     }
 
     public class SerializeField : Attribute
     {
     }
 
-    public class TextAreaAttribute : Attribute
+    public class TextAreaAttribute(int minLines, int maxLines) : Attribute
     {
-        public TextAreaAttribute(int minLines, int maxLines)
-        {
-        }
     }
 }
