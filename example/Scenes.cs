@@ -82,7 +82,6 @@ public static class Scenes
             Food food = Make("Food" + i, 1 + 2 * i, 0).AddComponent<Food>();
             food.gameObject.AddComponent<CircleCollider2D>();
             Set(food, "dialogueMark", Hidden("Food" + i + "Mark"));
-            Set(food, "food", food.gameObject);
             Set(food, "textMesh", comida);
         }
 

@@ -70,14 +70,14 @@ namespace UnityEngine
 
             foreach (Routine routine in routines.ToList())
             {
-                if (routines.Contains(routine) && frameCount > routine.Frame && (routine.Real ? Time.realtime : Time.time) + 1e-9 >= routine.Due)
+                if (routines.Contains(routine) && frameCount > routine.Frame && (routine.Real ? Time.realtime : Time.time) + 1e-5 >= routine.Due)
                 {
                     routines.Remove(routine);
                     Step(routine.Owner, routine.Body);
                 }
             }
 
-            foreach (var destroy in destroys.Where(d => Time.time + 1e-9 >= d.due).ToList())
+            foreach (var destroy in destroys.Where(d => Time.time + 1e-5 >= d.due).ToList())
             {
                 destroys.Remove(destroy);
                 Objects.Remove(destroy.obj as GameObject);
