@@ -14,16 +14,16 @@ namespace UnityEngine
 
         // El anfitrión construye aquí la escena pedida
         public static Action<string> BuildScene;
-        public static readonly List<GameObject> Objects = new List<GameObject>();
+        public static readonly List<GameObject> Objects = new();
         public static bool QuitCalled;
 
         internal record Routine(MonoBehaviour Owner, IEnumerator Body, int Frame, double Due, bool Real);
 
         internal static string pendingScene;
-        internal static readonly List<Routine> routines = new List<Routine>();
-        internal static readonly List<(Object obj, double due)> destroys = new List<(Object, double)>();
-        static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
-        static HashSet<(CircleCollider2D, CircleCollider2D)> touching = new HashSet<(CircleCollider2D, CircleCollider2D)>();
+        internal static readonly List<Routine> routines = new();
+        internal static readonly List<(Object obj, double due)> destroys = new();
+        static readonly HashSet<MonoBehaviour> started = new();
+        static HashSet<(CircleCollider2D, CircleCollider2D)> touching = new();
         static int frameCount, fixedSteps;
 
         // Un cuadro, con los nombres pulsados en él (KeyCode o botones como Fire1)

@@ -20,7 +20,7 @@ namespace UnityEngine
     {
         public string tag = "Untagged";
         public bool activeSelf { get; private set; } = true;
-        internal readonly List<Component> components = new List<Component>();
+        internal readonly List<Component> components = new();
 
         public GameObject(string name)
         {
@@ -76,9 +76,9 @@ namespace UnityEngine
         public float sqrMagnitude => x * x + y * y;
         public Vector2 normalized => sqrMagnitude > 0 ? this * (1 / MathF.Sqrt(sqrMagnitude)) : this;
 
-        public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
-        public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
-        public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
+        public static Vector2 operator +(Vector2 a, Vector2 b) => new(a.x + b.x, a.y + b.y);
+        public static Vector2 operator *(Vector2 a, float d) => new(a.x * d, a.y * d);
+        public static implicit operator Vector2(Vector3 v) => new(v.x, v.y);
     }
 
     public record struct Vector3(float x, float y, float z)
@@ -86,9 +86,9 @@ namespace UnityEngine
         public float sqrMagnitude => x * x + y * y + z * z;
         public Vector3 normalized => sqrMagnitude > 0 ? this * (1 / MathF.Sqrt(sqrMagnitude)) : this;
 
-        public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
-        public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-        public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
+        public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
+        public static Vector3 operator -(Vector3 a, Vector3 b) => new(a.x - b.x, a.y - b.y, a.z - b.z);
+        public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Math.Clamp(t, 0f, 1f);
 
         public override string ToString() => FormattableString.Invariant($"({x:F2}, {y:F2}, {z:F2})");
@@ -96,9 +96,9 @@ namespace UnityEngine
 
     public record struct Color(float r, float g, float b, float a)
     {
-        public static Color white => new Color(1, 1, 1, 1);
-        public static Color red => new Color(1, 0, 0, 1);
-        public static Color gray => new Color(0.5f, 0.5f, 0.5f, 1);
+        public static Color white => new(1, 1, 1, 1);
+        public static Color red => new(1, 0, 0, 1);
+        public static Color gray => new(0.5f, 0.5f, 0.5f, 1);
 
         public override string ToString() => FormattableString.Invariant($"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})");
     }
@@ -110,7 +110,7 @@ namespace UnityEngine
 
     public static class Input
     {
-        internal static HashSet<string> held = new HashSet<string>(), previous = new HashSet<string>();
+        internal static HashSet<string> held = new(), previous = new();
 
         public static bool GetKeyDown(KeyCode key) => GetButtonDown(key.ToString());
 
@@ -136,7 +136,7 @@ namespace UnityEngine
     // Se guardan solo en memoria
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, float> values = new Dictionary<string, float>();
+        static readonly Dictionary<string, float> values = new();
 
         public static bool HasKey(string key) => values.ContainsKey(key);
         public static float GetFloat(string key) => values.GetValueOrDefault(key);
@@ -167,7 +167,7 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, float> floats = new Dictionary<string, float>();
+        readonly Dictionary<string, float> floats = new();
 
         public void SetFloat(string name, float value) => floats[name] = value;
         public float GetFloat(string name) => floats.GetValueOrDefault(name);
