@@ -33,7 +33,7 @@ namespace UnityEngine.AI
                 Vector3 way = destination - transform.position;
                 float step = speed * Time.deltaTime;
                 velocity = way.normalized * speed;
-                transform.position = way.sqrMagnitude > step * step ? transform.position + way.normalized * step : destination;
+                transform.position = way.sqrMagnitude > step * step ? transform.position + velocity * Time.deltaTime : destination;
             }
         }
     }
