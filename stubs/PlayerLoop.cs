@@ -42,6 +42,7 @@ namespace UnityEngine
                 Objects.Clear();
                 routines.Clear();
                 destroys.Clear();
+                started.Clear();
                 touching.Clear();
                 BuildScene(scene);
             }
