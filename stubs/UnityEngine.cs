@@ -155,7 +155,9 @@ namespace UnityEngine
     {
         public bool isPlaying { get; private set; }
 
-        public void Play() => isPlaying = true;
+        double started;
+        public float time => (float)(Time.time - started);
+        public void Play() => (isPlaying, started) = (true, Time.time);
         public void Stop() => isPlaying = false;
     }
 

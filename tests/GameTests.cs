@@ -82,6 +82,7 @@ public class GameTests
         Assert.Equal(1, player.GetComponent<Animator>().GetFloat("Horizontal"));
         Assert.Equal(1, player.GetComponent<Animator>().GetFloat("Speed"));
         Assert.True(player.GetComponent<AudioSource>().isPlaying);
+        Assert.True(player.GetComponent<AudioSource>().time > 0);
         Frames(2, "RightArrow", "UpArrow");
         Vector3 before = player.transform.position;
         Frames(1, "RightArrow", "UpArrow");
@@ -157,8 +158,10 @@ public class GameTests
             Frames(1, "Fire1");
             if (i == 1)
             {
+                Frames(1);
+                Frames(1, "Fire1");
                 Assert.Equal("1", Text("Comida"));
-                Frames(24);
+                Frames(22);
                 Assert.NotNull(GameObject.Find("Food1"));
                 Frames(1);
                 Assert.Null(GameObject.Find("Food1"));

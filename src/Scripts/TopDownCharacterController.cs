@@ -21,7 +21,8 @@ namespace Cainos.PixelArtTopDown_Basic
 
         void Update()
         {
-            audioSource.Play();
+            if (!audioSource.isPlaying)
+                audioSource.Play();
 
             float horizontalInput = Input.GetAxisRaw("Horizontal");
             float verticalInput = Input.GetAxisRaw("Vertical");

@@ -17,6 +17,7 @@ public class Food : MonoBehaviour
         if (isPlayerInRange && Input.GetButtonDown("Fire1"))
         {
             Destroy(gameObject, 0.5f);
+            isPlayerInRange = false;
 
             switch(textMesh.text)
             {

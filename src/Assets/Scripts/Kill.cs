@@ -24,7 +24,10 @@ public class Kill : MonoBehaviour
         if (isCollision)
         {
             if (life >= 0)
+            {
                 StartCoroutine(DestroyHeartWithDelay(hearts[life], 1)); 
+                isCollision = false;
+            }
             
             else
                 SceneManager.LoadScene("Perder");
